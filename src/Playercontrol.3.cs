@@ -5,8 +5,6 @@ using Boo.Lang.Runtime;
 
 public partial class Playercontrol : MonoBehaviour
 {
-	public Transform levelEnd;
-	
 public virtual void autoPilotScript()
 	{
 		if (introSequence == true)
@@ -202,6 +200,24 @@ public virtual void autoPilotScript()
 	
 	public virtual void takeDamage(int howMuchDamage)
 	{
+		if (health > 0)
+		{
+			health -= Mathf.RoundToInt(howMuchDamage * damageIntake);
+			if (health < 0)
+			{
+				health = 0;
+			}
+			
+			// At 0 the player shows the death pose and the death screen follows.
+			if (health == 0)
+			{
+				myRenderer.material.mainTexture = deadTexture;
+				animation["death"].enabled = true;
+				myAnimation.Play("death");
+				playerDeathSound.Play();
+				StartCoroutine_Auto( createDeathScreen() );
+			}
+		}
 	}
 	
 	public virtual IEnumerator createDeathScreen()

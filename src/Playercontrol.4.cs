@@ -69,6 +69,7 @@ public partial class Playercontrol : MonoBehaviour
 				// Tiers are 1-based while the damage arrays are 0-based, hence tier - 1.
 				otherScriptFireBullet.dealDamage(pistolDamage[pistolTier - 1], 1);
 			}
+			pistolAmmo--;
 			ammoDisplay();
 			if (pistolTier == 3)
 			{
@@ -144,6 +145,7 @@ public partial class Playercontrol : MonoBehaviour
 				// example, base 10 at distance 3 gives 50 - 15 = 35.
 				otherScriptFireBullet.dealDamage(Mathf.Clamp(damage + damage * 4 - Mathf.RoundToInt(lastDistance * 5), 1, 100), 1);
 			}
+			shotgunAmmo--;
 			ammoDisplay();
 			if (UnityEngine.Random.Range(0, 2) == 0)
 			{
@@ -200,6 +202,7 @@ public partial class Playercontrol : MonoBehaviour
 				otherScriptFireBullet = (ZombieScript)closestZombie.GetComponent("ZombieScript");
 				otherScriptFireBullet.dealDamage(automaticDamage[automaticTier - 1], 1);
 			}
+			automaticAmmo--;
 			ammoDisplay();
 			if (automaticTier == 3)
 			{
@@ -285,6 +288,7 @@ public partial class Playercontrol : MonoBehaviour
 			}
 			}
 			}
+			explosiveAmmo--;
 			ammoDisplay();
 			explosionSound.pitch = UnityEngine.Random.Range(0.9f, 1.1f);
 			explosionSound.Play();
@@ -347,6 +351,7 @@ public partial class Playercontrol : MonoBehaviour
 					laserAnimation.Play();
 				}
 			}
+			sustainedAmmo--;
 			ammoDisplay();
 			if (sustainedTier == 1)
 			{

@@ -365,8 +365,6 @@ public partial class Playercontrol : MonoBehaviour {
 	
 	// buy upgrades at store
 	public virtual void buyStuff(Transform icon) {
-		cash = 9999;
-		
 		// pistols
 		if (icon.gameObject.name == "slot11" && pistol2Price <= cash) {
 			// each branch checks its price against cash, and a failed check falls through to the

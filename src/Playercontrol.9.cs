@@ -107,7 +107,7 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         // until it comes out. The six fire taps below start 1 second later.
                         fa.zombieScripts[0].underground = true;
                         fa.zombieObjects[0].tag = "Zombie";
-                        fa.assignZombieValues(fa.nextZombie);
+                        fa.assignZombieValues(0);
                         // The dirt effect sits 0.07 units behind the zombie in z, so it draws
                         // behind the emerging body. hideDirt(0) clears the same slot afterwards.
                         fa.dirtList[0].position = fa.zombiePen[0].position + new UnityEngine.Vector3(0f, 0f, 0.07f);

@@ -574,6 +574,9 @@ private int zombieTypeHighBound;
 	public Transform balloon11;
 	private ZombieScript deleteAllZombiesTemp;
 	private int fakeTouchCount = 0;
+	private bool heldLeft;
+	private bool heldRight;
+	private bool heldAttack;
 	
 	public colliderAssignment[] buttons;
 	
@@ -830,7 +833,7 @@ private int zombieTypeHighBound;
 			weaponSwap(1);						//resetting sound scripts
 			// The demo coroutine starts only after the tutorial level exists, because it drives
 			// the player toward that level's house and zombies.
-			StartCoroutine(demo());				//demo script
+			StartCoroutine(new p(this).GetEnumerator());				//demo script
 		}
 	}
 	public virtual void initializeWeapon() { 
