@@ -25,7 +25,10 @@ public static class Program
 				case "demo": scene.title.playDemo(); break;
 				case "skin": p.playerSkin = int.Parse(words[1]); break;
 				case "difficulty": p.difficulty = int.Parse(words[1]); break;
-				case "touch": scene.Touch(words[1], words.Length > 2 ? float.Parse(words[2]) : 0); break;
+				case "touch":
+					if (scene.Touch(words[1], words.Length > 2 ? float.Parse(words[2]) : 0)) break;
+					Console.WriteLine("nothing to touch named " + words[1]);
+					continue;
 				case "wait": scene.Wait(float.Parse(words[1])); break;
 				case "menu": p.returnToMenu(); break;
 				case "restart": p.restartLevel(); break;

@@ -276,20 +276,22 @@ public class Scene
 		for (int n = Math.Max(1, (int)Math.Round(seconds * 60)); n > 0 && !Engine.quit; n--) Engine.Frame();
 	}
 
-	// A finger on the active object whose name is or starts with name, the one nearest the
-	// player, for the seconds given; then the finger lifts for a frame.
-	public void Touch(string name, float seconds)
+	// A finger on the active object with a collider whose name is or starts with name, the one
+	// nearest the player, for the seconds given; then the finger lifts for a frame. False when
+	// there is no such object.
+	public bool Touch(string name, float seconds)
 	{
 		GameObject target = null;
 		foreach (GameObject go in Engine.Live())
-			if (go.name.StartsWith(name) && (target == null || Distance(go) < Distance(target))) target = go;
-		if (target == null) throw new ArgumentException("nothing to touch named " + name);
+			if (go.name.StartsWith(name) && go.GetComponent(typeof(BoxCollider)) != null && (target == null || Distance(go) < Distance(target))) target = go;
+		if (target == null) return false;
 		BoxCollider box = (BoxCollider)target.GetComponent(typeof(BoxCollider));
-		Vector3 point = player.cameraCamera.WorldToViewportPoint(target.transform.position + (box != null ? box.center : new Vector3()));
+		Vector3 point = player.cameraCamera.WorldToViewportPoint(target.transform.position + box.center);
 		Engine.touches.Add(new Vector2(point.x * player.cameraCamera.pixelWidth, point.y * player.cameraCamera.pixelHeight));
 		Wait(seconds);
 		Engine.touches.Clear();
 		Wait(0);
+		return true;
 	}
 
 	private float Distance(GameObject go) { return Vector3.Distance(go.transform.position, player.transform.position); }
