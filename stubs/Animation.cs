@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4 }
+	public enum WrapMode { Default = 0, Loop = 2, PingPong = 4 }
 	public enum AnimationBlendMode { Blend, Additive }
 
 	public class AnimationState

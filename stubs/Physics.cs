@@ -10,7 +10,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public struct LayerMask
@@ -32,8 +31,8 @@ namespace UnityEngine
 		// reaches the box's centre depth.
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask)
 		{
-			hit = new RaycastHit { distance = distance };
-			bool found = false;
+			hit = new RaycastHit();
+			float nearest = distance;
 			foreach (GameObject go in Engine.Live())
 			{
 				BoxCollider box = (BoxCollider)go.GetComponent(typeof(BoxCollider));
@@ -41,11 +40,11 @@ namespace UnityEngine
 				Vector3 c = go.transform.position + box.center;
 				float t = (c.z - ray.origin.z) / ray.direction.z;
 				Vector3 p = ray.origin + ray.direction * t;
-				if (t < 0 || t > hit.distance || Mathf.Abs(p.x - c.x) > box.size.x / 2 || Mathf.Abs(p.y - c.y) > box.size.y / 2) continue;
-				hit = new RaycastHit { transform = go.transform, distance = t };
-				found = true;
+				if (t < 0 || t > nearest || Mathf.Abs(p.x - c.x) > box.size.x / 2 || Mathf.Abs(p.y - c.y) > box.size.y / 2) continue;
+				hit = new RaycastHit { transform = go.transform };
+				nearest = t;
 			}
-			return found;
+			return hit.transform != null;
 		}
 	}
 }

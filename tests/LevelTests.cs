@@ -33,15 +33,26 @@ public class LevelTests : GameTest
 	public void PauseStopsTimeResumeGoesOnAndQuitSaves()
 	{
 		Start();
+		p.cash = 600;
+		p.transform.position = new Vector3(p.levelEnd.position.x + 1.9f, 0, 0);
+		scene.Wait(0.1f);
 		scene.Touch("pauseButton", 0);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0.25f, p.pauseText.localPosition.y);
 		float t = Time.time;
 		scene.Wait(1);
 		Assert.Equal(t, Time.time);
-		scene.Touch("resume", 0);
+
+		// The finger that resumes, held on over the store's first slot, buys nothing.
+		Transform slot = p.store.Find("ROOT/slot1Anim/slot11"), resume = p.pauseText.Find("resume");
+		Vector3 eye = p.cameraTransform.position;
+		p.store.position = p.store.position - slot.position + eye + (resume.position - eye) * ((eye.z - slot.position.z) / 2);
+		scene.Touch("resume", 0.5f);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(-10, p.pauseText.localPosition.y);
+		Assert.Equal(600, p.cash);
+		scene.Touch("slot11", 0);
+		Assert.Equal(100, p.cash);
 
 		scene.Touch("pauseButton", 0);
 		p.cash = 77;
