@@ -118,7 +118,7 @@ namespace UnityEngine
 			foreach (GameObject go in Live())
 				if (go.animation != null) go.animation.Advance(Time.deltaTime);
 
-			foreach (Object obj in doomed.ToArray()) Remove(obj is Component c ? c.gameObject : (GameObject)obj);
+			foreach (Object obj in doomed.ToArray()) Remove((GameObject)obj);
 			doomed.Clear();
 		}
 

@@ -29,15 +29,16 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
-		// Copies the GameObject, its components and children, named NAME(Clone), active.
+		// Copies the original's GameObject, its components and children, named NAME(Clone), active;
+		// returns the copy's matching component.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
-			GameObject copy = Engine.Clone(source);
-			copy.name = source.name + "(Clone)";
+			Component component = (Component)original;
+			GameObject copy = Engine.Clone(component.gameObject);
+			copy.name = component.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			return original is Component ? copy.components[source.components.IndexOf((Component)original)] : copy;
+			return copy.components[component.gameObject.components.IndexOf(component)];
 		}
 	}
 

@@ -39,6 +39,26 @@ public abstract class GameTest
 		return z;
 	}
 
+	// The game's left spawner puts the next pooled zombie in play, walking in or rising underground.
+	protected ZombieScript Spawn(bool underground)
+	{
+		ZombieScript z = p.zombieScripts[p.nextZombie];
+		p.spawnCooldown = 0;
+		p.undergroundZombies = underground ? 2 : -1;
+		scene.Wait(0);
+		p.spawnCooldown = 1000;
+		return z;
+	}
+
+	// Puts the player just past the level end, where the exit to the store runs; returns his x.
+	protected float CrossLevelEnd()
+	{
+		float x = p.levelEnd.position.x + 1.9f;
+		p.transform.position = new Vector3(x, 0, 0);
+		scene.Wait(0.1f);
+		return x;
+	}
+
 	protected Transform UI(string name) { return p.UI.Find(name); }
 
 	protected static void At(Transform expected, Transform actual)

@@ -10,9 +10,7 @@ public class LevelTests : GameTest
 		Start();
 		ZombieScript z = Place(0, -3);
 		GameObject house = GameObject.FindWithTag("House");
-		float x = p.levelEnd.position.x + 1.9f;
-		p.transform.position = new Vector3(x, 0, 0);
-		scene.Wait(0.1f);
+		float x = CrossLevelEnd();
 		Assert.Equal(2, p.exitSequence);
 		Assert.Equal(2, p.level);
 		Assert.Equal(2, PlayerPrefs.GetInt("level"));
@@ -34,8 +32,7 @@ public class LevelTests : GameTest
 	{
 		Start();
 		p.cash = 600;
-		p.transform.position = new Vector3(p.levelEnd.position.x + 1.9f, 0, 0);
-		scene.Wait(0.1f);
+		CrossLevelEnd();
 		scene.Touch("pauseButton", 0);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0.25f, p.pauseText.localPosition.y);

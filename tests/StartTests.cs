@@ -108,10 +108,7 @@ public class NewGameTests : GameTest
 	{
 		p.difficulty = difficulty;
 		Start();
-		p.spawnCooldown = 0;
-		p.undergroundZombies = -1;
-		scene.Wait(0);
-		ZombieScript z = p.zombieScripts[0];
+		ZombieScript z = Spawn(false);
 		Assert.True(z.enabled);
 		Assert.Equal(attack, z.attackPower);
 		Assert.InRange(z.moveSpeed, speed * 0.8f - 0.001f, speed * 1.2f + 0.001f);

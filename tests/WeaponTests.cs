@@ -132,8 +132,7 @@ public class StoreTests : GameTest
 	{
 		Start();
 		p.cash = cash;
-		p.transform.position = new Vector3(p.levelEnd.position.x + 1.9f, 0, 0);
-		scene.Wait(0.1f);
+		CrossLevelEnd();
 		Assert.Equal(2, p.exitSequence);
 	}
 

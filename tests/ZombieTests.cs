@@ -7,11 +7,7 @@ public class ZombieTests : GameTest
 	public void ASpawnedZombieWalksInIsShotDiesPaysCountsAndGoesBackToThePool()
 	{
 		Start();
-		p.spawnCooldown = 0;
-		p.undergroundZombies = -1;
-		scene.Wait(0);
-		p.spawnCooldown = 1000;
-		ZombieScript z = p.zombieScripts[0];
+		ZombieScript z = Spawn(false);
 		Assert.Equal("Zombie", z.gameObject.tag);
 		float x = z.transform.position.x;
 		Assert.InRange(x - (p.transform.position.x - 4.5f), 0, 0.05f);
@@ -30,8 +26,7 @@ public class ZombieTests : GameTest
 		Assert.Same(p.zombieTextureNormal1, z.renderer.material.mainTexture);
 
 		p.nextZombie = 0;
-		p.spawnCooldown = 0;
-		scene.Wait(0);
+		Assert.Same(z, Spawn(false));
 		Assert.True(z.enabled);
 		Assert.True(z.health > 0);
 		Assert.Equal("Zombie", z.gameObject.tag);
@@ -41,10 +36,7 @@ public class ZombieTests : GameTest
 	public void AnEmergingZombieStaysPutAndTakesNoDamageUntilItHasRisen()
 	{
 		Start();
-		p.spawnCooldown = 0;
-		p.undergroundZombies = 2;
-		scene.Wait(0);
-		ZombieScript z = p.zombieScripts[0];
+		ZombieScript z = Spawn(true);
 		Assert.True(z.underground);
 		float x = z.transform.position.x;
 		int health = z.health = 100;
