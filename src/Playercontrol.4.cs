@@ -463,6 +463,7 @@ public partial class Playercontrol : MonoBehaviour
 						shellsY.RemoveAt(i);
 						shellsSpin.RemoveAt(i);
 						shellsMaterial.RemoveAt(i);
+						i--;
 					}
 					else if (!(shellTransform.position.y > 0.08f))
 					{
@@ -503,6 +504,7 @@ public partial class Playercontrol : MonoBehaviour
 							shellsY.RemoveAt(i);
 							shellsSpin.RemoveAt(i);
 							shellsMaterial.RemoveAt(i);
+							i--;
 							continue;
 						}
 					}
@@ -532,6 +534,7 @@ public partial class Playercontrol : MonoBehaviour
 							shellsY.RemoveAt(i);
 							shellsSpin.RemoveAt(i);
 							shellsMaterial.RemoveAt(i);
+							i--;
 							continue;
 						}
 					}
@@ -561,6 +564,7 @@ public partial class Playercontrol : MonoBehaviour
 							shellsY.RemoveAt(i);
 							shellsSpin.RemoveAt(i);
 							shellsMaterial.RemoveAt(i);
+							i--;
 							continue;
 						}
 					}
@@ -576,6 +580,7 @@ public partial class Playercontrol : MonoBehaviour
 							shellsY.RemoveAt(i);
 							shellsSpin.RemoveAt(i);
 							shellsMaterial.RemoveAt(i);
+							i--;
 						}
 					}
 				}

@@ -581,6 +581,10 @@ public partial class Playercontrol : MonoBehaviour
                     health = maxHealth;
             }
 
+            // An icon still rising from an earlier loot is removed before a new one takes the
+            // animatedLootIcon reference.
+            if ((bool)animatedLootIcon)
+                UnityEngine.Object.Destroy(animatedLootIcon.gameObject);
             // An unrecognised reward string still plays the money sound and applies the skin heal,
             // but grants nothing and spawns no icon.
             if (theHouse.reward == "cash")
