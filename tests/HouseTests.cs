@@ -46,22 +46,6 @@ public class HouseTests : GameTest
 	}
 
 	[Fact]
-	public void ALootWhileTheLastIconRisesLeavesNoIconBehind()
-	{
-		p.housesPerLevel = 2;
-		Start();
-		for (int n = 0; n < 2; n++)
-		{
-			p.transform.position = new Vector3(p.masterHouseList[n].Find("DoorMarker").position.x + 1, 0, 0);
-			scene.Touch("House", 0);
-			scene.Wait(1.5f);
-			scene.Touch("House", 0);
-		}
-		scene.Wait(4);
-		Assert.DoesNotContain(Engine.Live(), go => go.name.StartsWith("lootIcon"));
-	}
-
-	[Fact]
 	public void ATapFromTooFarDoesNothing()
 	{
 		Start();

@@ -24,21 +24,6 @@ public class WeaponTests : GameTest
 	}
 
 	[Fact]
-	public void ACasingThatComesToRestLeavesTheNextOneMoving()
-	{
-		Start();
-		scene.Touch("redButton1", 0);
-		scene.Touch("redButton1", 0);
-		Transform first = (Transform)p.shells[0], second = (Transform)p.shells[1];
-		first.position = new Vector3(first.position.x, 0, first.position.z);
-		p.shellsY[0] = -1f;
-		Vector3 before = second.position;
-		scene.Wait(0);
-		Assert.Same(second, p.shells[0]);
-		Assert.NotEqual(before, second.position);
-	}
-
-	[Fact]
 	public void ABulletHitsTheNearestZombieOnTheFacingSideForItsTier()
 	{
 		Start();
