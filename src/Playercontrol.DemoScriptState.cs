@@ -1,7 +1,7 @@
 public partial class Playercontrol : UnityEngine.MonoBehaviour
 {
     // The scripted menu demo as the engine's compiler emitted it: the generator p hands out a q,
-    // whose MoveNext (Playercontrol.9.cs) runs one step of the script per call.
+    // whose MoveNext (Playercontrol.DemoScript.cs) runs one step of the script per call.
     internal sealed partial class p : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
         internal Playercontrol fa;
