@@ -1,9 +1,35 @@
 public partial class Playercontrol : UnityEngine.MonoBehaviour
 {
-    internal sealed partial class p : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    // The scripted menu demo as the engine's compiler emitted it: the generator hands out an
+    // enumerator whose MoveNext runs one step of the script per call.
+    internal sealed class DemoGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
-        internal sealed partial class q : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        internal Playercontrol fa;
+
+        public DemoGenerator(Playercontrol fa)
         {
+            this.fa = fa;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
+        {
+            return new DemoEnumerator(fa);
+        }
+
+        internal sealed class DemoEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        {
+            /// <summary>
+            /// The script's locals, kept as fields so they hold their values across the yields.
+            /// </summary>
+            internal Playercontrol fa;
+            internal UnityEngine.Transform balloon;
+            internal Fadein fadeScript;
+
+            public DemoEnumerator(Playercontrol fa)
+            {
+                this.fa = fa;
+            }
+
             /// <summary>
             /// Steps through the scripted demo one state per call; each Yield stores the next state
             /// and hands Unity a WaitForSeconds, so the delay passed with a step is the pause
@@ -11,6 +37,7 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
             /// </summary>
             public override bool MoveNext()
             {
+                UnityEngine.Vector3 position;
                 switch (_state)
                 {
                     case 1:
@@ -24,58 +51,52 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         // Balloons spawn at the camera position with a z offset of -16.5, which
                         // keeps them in front of the scene as the camera follows the player. Each
                         // is destroyed 0.4 seconds before the next step, so hints never overlap.
-                        cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon1, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
-                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 2.8f));
+                        balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon1, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
+                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 2.8f));
                         // 3.2 seconds covers the 2.8 seconds the balloon stays up plus a 0.4
                         // second gap before the next hint.
                         return Yield(4, new UnityEngine.WaitForSeconds(3.2f));
                     case 4:
-                        cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon2, fa.cameraTransform.position + new UnityEngine.Vector3(0f, -0.1f, -16.5f), UnityEngine.Quaternion.identity);
-                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3.5f));
+                        balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon2, fa.cameraTransform.position + new UnityEngine.Vector3(0f, -0.1f, -16.5f), UnityEngine.Quaternion.identity);
+                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3.5f));
                         return Yield(5, new UnityEngine.WaitForSeconds(3.8f));
                     case 5:
                         fa.rightButton = 1;
-                        cn = -0.07f;
                         // Button graphics show their state through local y: -0.07 is pressed and
                         // -4.37 is released for the arrow buttons. The red button uses 0 and -4,
                         // and the green button uses 0 and -3. Vector3 is a struct, so it is
                         // copied, changed and written back.
-                        co = fa.rightButtonGraphic.localPosition;
-                        co.y = cn;
-                        fa.rightButtonGraphic.localPosition = co;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -0.07f;
+                        fa.rightButtonGraphic.localPosition = position;
                         return Yield(6, new UnityEngine.WaitForSeconds(0.7f));
                     case 6:
                         fa.rightButton = 0;
                         // Releasing right and pressing left in the same step makes the player turn
                         // around with no idle frame between the two directions.
                         fa.leftButton = 1;
-                        cp = -4.37f;
-                        cq = fa.rightButtonGraphic.localPosition;
-                        cq.y = cp;
-                        fa.rightButtonGraphic.localPosition = cq;
-                        cr = -0.07f;
-                        cs = fa.leftButtonGraphic.localPosition;
-                        cs.y = cr;
-                        fa.leftButtonGraphic.localPosition = cs;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -4.37f;
+                        fa.rightButtonGraphic.localPosition = position;
+                        position = fa.leftButtonGraphic.localPosition;
+                        position.y = -0.07f;
+                        fa.leftButtonGraphic.localPosition = position;
                         return Yield(7, new UnityEngine.WaitForSeconds(1f));
                     case 7:
                         fa.rightButton = 1;
                         fa.leftButton = 0;
-                        ct = -0.07f;
-                        cu = fa.rightButtonGraphic.localPosition;
-                        cu.y = ct;
-                        fa.rightButtonGraphic.localPosition = cu;
-                        cv = -4.37f;
-                        cw = fa.leftButtonGraphic.localPosition;
-                        cw.y = cv;
-                        fa.leftButtonGraphic.localPosition = cw;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -0.07f;
+                        fa.rightButtonGraphic.localPosition = position;
+                        position = fa.leftButtonGraphic.localPosition;
+                        position.y = -4.37f;
+                        fa.leftButtonGraphic.localPosition = position;
                         return Yield(8, new UnityEngine.WaitForSeconds(0.8f));
                     case 8:
                         fa.rightButton = 0;
-                        cx = -4.37f;
-                        cy = fa.rightButtonGraphic.localPosition;
-                        cy.y = cx;
-                        fa.rightButtonGraphic.localPosition = cy;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -4.37f;
+                        fa.rightButtonGraphic.localPosition = position;
                         return Yield(9, new UnityEngine.WaitForSeconds(0.6f));
                     case 9:
                         // Hint balloons depend on the control scheme. Any value other than 1 or 2
@@ -83,13 +104,13 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         // stays the same.
                         if (fa.controlScheme == 1)
                         {
-                            cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon3, fa.cameraTransform.position + new UnityEngine.Vector3(0f, -0.5f, -16.5f), UnityEngine.Quaternion.identity);
-                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3.5f));
+                            balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon3, fa.cameraTransform.position + new UnityEngine.Vector3(0f, -0.5f, -16.5f), UnityEngine.Quaternion.identity);
+                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3.5f));
                         }
                         else if (fa.controlScheme == 2)
                         {
-                            cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon9, fa.cameraTransform.position + new UnityEngine.Vector3(-0.5f, -0.4f, -16.5f), UnityEngine.Quaternion.identity);
-                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3.5f));
+                            balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon9, fa.cameraTransform.position + new UnityEngine.Vector3(-0.5f, -0.4f, -16.5f), UnityEngine.Quaternion.identity);
+                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3.5f));
                         }
                         return Yield(10, new UnityEngine.WaitForSeconds(3.5f));
                     case 10:
@@ -98,10 +119,9 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         // faces the player.
                         fa.zombieScripts[0].enabled = true;
                         fa.zombiePen[0].position = fa.myTransform.position + new UnityEngine.Vector3(-2.5f, -0.015f, 0.17f);
-                        cz = -1;
-                        da = fa.zombiePen[0].localScale;
-                        da.x = cz;
-                        fa.zombiePen[0].localScale = da;
+                        position = fa.zombiePen[0].localScale;
+                        position.x = -1;
+                        fa.zombiePen[0].localScale = position;
                         fa.zombieAnims[0].Play("emerge");
                         // The zombie starts underground and plays "emerge", so it cannot be hit
                         // until it comes out. The six fire taps below start 1 second later.
@@ -124,159 +144,139 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         // Each fire tap is 0.11 seconds pressed and then 0.11 seconds released.
                         // This keeps fireButton at 1 for a single short burst per tap, not one
                         // held press.
-                        db = 0;
-                        dc = fa.redButtonGraphic.localPosition;
-                        dc.y = db;
-                        fa.redButtonGraphic.localPosition = dc;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(12, new UnityEngine.WaitForSeconds(0.11f));
                     case 12:
                         fa.fireButton = 0;
-                        dd = -4;
-                        de = fa.redButtonGraphic.localPosition;
-                        de.y = dd;
-                        fa.redButtonGraphic.localPosition = de;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(13, new UnityEngine.WaitForSeconds(0.11f));
                     case 13:
                         fa.fireButton = 1;
-                        df = 0;
-                        dg = fa.redButtonGraphic.localPosition;
-                        dg.y = df;
-                        fa.redButtonGraphic.localPosition = dg;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(14, new UnityEngine.WaitForSeconds(0.11f));
                     case 14:
                         fa.fireButton = 0;
-                        dh = -4;
-                        di = fa.redButtonGraphic.localPosition;
-                        di.y = dh;
-                        fa.redButtonGraphic.localPosition = di;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(15, new UnityEngine.WaitForSeconds(0.11f));
                     case 15:
                         fa.fireButton = 1;
-                        dj = 0;
-                        dk = fa.redButtonGraphic.localPosition;
-                        dk.y = dj;
-                        fa.redButtonGraphic.localPosition = dk;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(16, new UnityEngine.WaitForSeconds(0.11f));
                     case 16:
                         fa.fireButton = 0;
-                        dl = -4;
-                        dm = fa.redButtonGraphic.localPosition;
-                        dm.y = dl;
-                        fa.redButtonGraphic.localPosition = dm;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(17, new UnityEngine.WaitForSeconds(0.11f));
                     case 17:
                         fa.fireButton = 1;
-                        dn = 0;
-                        dp = fa.redButtonGraphic.localPosition;
-                        dp.y = dn;
-                        fa.redButtonGraphic.localPosition = dp;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(18, new UnityEngine.WaitForSeconds(0.11f));
                     case 18:
                         fa.fireButton = 0;
-                        dq = -4;
-                        dr = fa.redButtonGraphic.localPosition;
-                        dr.y = dq;
-                        fa.redButtonGraphic.localPosition = dr;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(19, new UnityEngine.WaitForSeconds(0.11f));
                     case 19:
                         fa.fireButton = 1;
-                        ds = 0;
-                        dt = fa.redButtonGraphic.localPosition;
-                        dt.y = ds;
-                        fa.redButtonGraphic.localPosition = dt;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(20, new UnityEngine.WaitForSeconds(0.11f));
                     case 20:
                         fa.fireButton = 0;
-                        du = -4;
-                        dv = fa.redButtonGraphic.localPosition;
-                        dv.y = du;
-                        fa.redButtonGraphic.localPosition = dv;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(21, new UnityEngine.WaitForSeconds(0.11f));
                     case 21:
                         fa.fireButton = 1;
-                        dw = 0;
-                        dx = fa.redButtonGraphic.localPosition;
-                        dx.y = dw;
-                        fa.redButtonGraphic.localPosition = dx;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(22, new UnityEngine.WaitForSeconds(0.11f));
                     case 22:
                         fa.fireButton = 0;
-                        dy = -4;
-                        dz = fa.redButtonGraphic.localPosition;
-                        dz.y = dy;
-                        fa.redButtonGraphic.localPosition = dz;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(23, new UnityEngine.WaitForSeconds(0.11f));
                     case 23:
                         fa.fireButton = 1;
-                        ea = 0;
-                        eb = fa.redButtonGraphic.localPosition;
-                        eb.y = ea;
-                        fa.redButtonGraphic.localPosition = eb;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(24, new UnityEngine.WaitForSeconds(0.11f));
                     case 24:
                         fa.fireButton = 0;
-                        ec = -4;
-                        ed = fa.redButtonGraphic.localPosition;
-                        ed.y = ec;
-                        fa.redButtonGraphic.localPosition = ed;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         // Fire is released and pressed again in the same frame here, so this press
                         // lasts 0.22 seconds, twice as long as the other taps.
                         fa.fireButton = 1;
-                        ee = 0;
-                        ef = fa.redButtonGraphic.localPosition;
-                        ef.y = ee;
-                        fa.redButtonGraphic.localPosition = ef;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(25, new UnityEngine.WaitForSeconds(0.11f));
                     case 25:
                         fa.fireButton = 0;
-                        eg = -4;
-                        eh = fa.redButtonGraphic.localPosition;
-                        eh.y = eg;
-                        fa.redButtonGraphic.localPosition = eh;
+                        position = fa.redButtonGraphic.localPosition;
+                        position.y = -4;
+                        fa.redButtonGraphic.localPosition = position;
                         return Yield(26, new UnityEngine.WaitForSeconds(0.6f));
                     case 26:
                         if (fa.controlScheme == 1)
                         {
-                            cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon10, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
-                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3f));
+                            balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon10, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
+                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3f));
                         }
                         else if (fa.controlScheme == 2)
                         {
-                            cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon11, fa.cameraTransform.position + new UnityEngine.Vector3(0.45f, -0.4f, -16.5f), UnityEngine.Quaternion.identity);
-                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3f));
+                            balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon11, fa.cameraTransform.position + new UnityEngine.Vector3(0.45f, -0.4f, -16.5f), UnityEngine.Quaternion.identity);
+                            fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3f));
                         }
                         return Yield(27, new UnityEngine.WaitForSeconds(3.2f));
                     case 27:
                         fa.meleeButton = 1;
-                        ei = 0;
-                        ej = fa.greenButtonGraphic.localPosition;
-                        ej.y = ei;
-                        fa.greenButtonGraphic.localPosition = ej;
+                        position = fa.greenButtonGraphic.localPosition;
+                        position.y = 0;
+                        fa.greenButtonGraphic.localPosition = position;
                         return Yield(28, new UnityEngine.WaitForSeconds(0.75f));
                     case 28:
                         fa.meleeButton = 0;
-                        ek = -3;
-                        el = fa.greenButtonGraphic.localPosition;
-                        el.y = ek;
-                        fa.greenButtonGraphic.localPosition = el;
+                        position = fa.greenButtonGraphic.localPosition;
+                        position.y = -3;
+                        fa.greenButtonGraphic.localPosition = position;
                         return Yield(29, new UnityEngine.WaitForSeconds(0.75f));
                     case 29:
                         fa.rightButton = 1;
-                        em = -0.07f;
-                        en = fa.rightButtonGraphic.localPosition;
-                        en.y = em;
-                        fa.rightButtonGraphic.localPosition = en;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -0.07f;
+                        fa.rightButtonGraphic.localPosition = position;
                         return Yield(30, new UnityEngine.WaitForSeconds(2.1f));
                     case 30:
                         fa.rightButton = 0;
-                        eo = -4.37f;
-                        ep = fa.rightButtonGraphic.localPosition;
-                        ep.y = eo;
-                        fa.rightButtonGraphic.localPosition = ep;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -4.37f;
+                        fa.rightButtonGraphic.localPosition = position;
                         return Yield(31, new UnityEngine.WaitForSeconds(0.5f));
                     case 31:
-                        cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon4, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
-                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3.5f));
+                        balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon4, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
+                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3.5f));
                         return Yield(32, new UnityEngine.WaitForSeconds(3.9f));
                     case 32:
                         // The door and house are looked up by name and tag when this step runs. If
@@ -297,22 +297,20 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         // exactly level with the player.
                         if (!(fa.door.position.x <= fa.myTransform.position.x))
                         {
-                            eq = -1;
-                            er = fa.myTransform.localScale;
-                            er.x = eq;
-                            fa.myTransform.localScale = er;
+                            position = fa.myTransform.localScale;
+                            position.x = -1;
+                            fa.myTransform.localScale = position;
                         }
                         else
                         {
-                            es = 1;
-                            et = fa.myTransform.localScale;
-                            et.x = es;
-                            fa.myTransform.localScale = et;
+                            position = fa.myTransform.localScale;
+                            position.x = 1;
+                            fa.myTransform.localScale = position;
                         }
                         return Yield(33, new UnityEngine.WaitForSeconds(3.5f));
                     case 33:
-                        cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon5, fa.cameraTransform.position + new UnityEngine.Vector3(-0.2f, 0.4f, -16.5f), UnityEngine.Quaternion.identity);
-                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3.5f));
+                        balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon5, fa.cameraTransform.position + new UnityEngine.Vector3(-0.2f, 0.4f, -16.5f), UnityEngine.Quaternion.identity);
+                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3.5f));
                         return Yield(34, new UnityEngine.WaitForSeconds(3.9f));
                     case 34:
                         // Leaving the house needs indoors to be false, the renderer turned back on
@@ -323,29 +321,26 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         fa.doorAnim.Play("door");
                         fa.door1Sound.Play();
                         fa.myRenderer.enabled = true;
-                        eu = 1;
-                        ev = fa.myTransform.localScale;
-                        ev.x = eu;
-                        fa.myTransform.localScale = ev;
+                        position = fa.myTransform.localScale;
+                        position.x = 1;
+                        fa.myTransform.localScale = position;
                         fa.enterAnim.enabled = true;
                         fa.enterAnim.normalizedTime = 0f;
                         fa.myAnimation.Play("enter" + fa.animset);
                         fa.rightButton = 1;
-                        ew = -0.07f;
-                        ex = fa.rightButtonGraphic.localPosition;
-                        ex.y = ew;
-                        fa.rightButtonGraphic.localPosition = ex;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -0.07f;
+                        fa.rightButtonGraphic.localPosition = position;
                         return Yield(35, new UnityEngine.WaitForSeconds(1f));
                     case 35:
                         fa.rightButton = 0;
-                        ey = -4.37f;
-                        ez = fa.rightButtonGraphic.localPosition;
-                        ez.y = ey;
-                        fa.rightButtonGraphic.localPosition = ez;
+                        position = fa.rightButtonGraphic.localPosition;
+                        position.y = -4.37f;
+                        fa.rightButtonGraphic.localPosition = position;
                         return Yield(36, new UnityEngine.WaitForSeconds(0.4f));
                     case 36:
-                        cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon6, fa.cameraTransform.position + new UnityEngine.Vector3(0.2f, 0.4f, -16.5f), UnityEngine.Quaternion.identity);
-                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3.5f));
+                        balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon6, fa.cameraTransform.position + new UnityEngine.Vector3(0.2f, 0.4f, -16.5f), UnityEngine.Quaternion.identity);
+                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3.5f));
                         return Yield(37, new UnityEngine.WaitForSeconds(3.9f));
                     case 37:
                         // Weapon 2 is chosen before the last shots. The shots in this part do not
@@ -370,16 +365,16 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour
                         fa.rightButton = 1;
                         return Yield(43, new UnityEngine.WaitForSeconds(1f));
                     case 43:
-                        cl = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon7, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
-                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(cl.gameObject, 3.5f));
+                        balloon = (UnityEngine.Transform)UnityEngine.Object.Instantiate(fa.balloon7, fa.cameraTransform.position + new UnityEngine.Vector3(0f, 0f, -16.5f), UnityEngine.Quaternion.identity);
+                        fa.StartCoroutine_Auto(fa.destroyAfterTimer(balloon.gameObject, 3.5f));
                         return Yield(44, new UnityEngine.WaitForSeconds(2.7f));
                     case 44:
                         // The fader must be active before its Fadein component is fetched and set
                         // to "out". The 1.2 second wait then gives the fade time to finish before
                         // the menu loads.
                         fa.fader.active = true;
-                        cm = (Fadein)fa.fader.GetComponent(typeof(Fadein));
-                        cm.fadeType = "out";
+                        fadeScript = (Fadein)fa.fader.GetComponent(typeof(Fadein));
+                        fadeScript.fadeType = "out";
                         return Yield(45, new UnityEngine.WaitForSeconds(1.2f));
                     case 45:
                         // The held input is released, the demo audio is stopped and demoMode is

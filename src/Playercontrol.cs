@@ -833,7 +833,7 @@ private int zombieTypeHighBound;
 			weaponSwap(1);						//resetting sound scripts
 			// The demo coroutine starts only after the tutorial level exists, because it drives
 			// the player toward that level's house and zombies.
-			StartCoroutine(new p(this).GetEnumerator());				//demo script
+			StartCoroutine(new DemoGenerator(this).GetEnumerator());				//demo script
 		}
 	}
 	public virtual void initializeWeapon() { 
