@@ -91,7 +91,7 @@ public partial class Playercontrol : UnityEngine.MonoBehaviour {
 					if (!(houseTimer < 1.4f) && !(houseTimer >= 5f) && !driving) {
 						houseTimer = 5f;
 						houseScriptTemp = (HouseScript) doorAnim.gameObject.GetComponent(typeof(HouseScript));
-						doorAnim.gameObject.transform.Find("houseGeo").renderer.material.mainTexture = (UnityEngine.Texture) houseScriptTemp.altTexture;
+						doorAnim.gameObject.transform.Find("houseGeo").renderer.material.mainTexture = houseScriptTemp.altTexture;
 						lootHouse(houseScriptTemp);
 					} else if (!(houseTimer < 1.2f) && !(houseTimer >= 5f) && driving) {
 						houseTimer = 5f;

@@ -12,7 +12,6 @@ public partial class Playercontrol : MonoBehaviour
    	/// </summary>
    	virtual public void fireBullet()
 	{
-		bool laserActive = true;
 		closestZombie = null;
 		otherScriptFireBullet = null;
 		// The nearest-target search starts at 1000, so any zombie closer than that on the facing
@@ -44,11 +43,11 @@ public partial class Playercontrol : MonoBehaviour
 			// the mirrored way when the player faces the other direction.
 			shellsSpin.Push( UnityEngine.Random.Range(-1.7f, -5.1f) * myTransform.localScale.x);
 			shellsMaterial.Push(1);
-			foreach(GameObject varzombieList in zombieList)
+			foreach(GameObject zombie in zombieList)
 			{
-			if(varzombieList)
+			if(zombie)
 			{
-			thisDistance = myTransform.position.x - varzombieList.transform.position.x;
+			thisDistance = myTransform.position.x - zombie.transform.position.x;
 			// The product thisDistance * localScale.x is positive only for zombies on the side
 			// selected by the facing sign. Zombies at zero or on the other side are skipped.
 			if (!(thisDistance * myTransform.localScale.x <= 0))
@@ -57,7 +56,7 @@ public partial class Playercontrol : MonoBehaviour
 			// with lastDistance, which holds an absolute value.
 			if (!(thisDistance * myTransform.localScale.x >= lastDistance))
 			{
-			closestZombie = varzombieList;
+			closestZombie = zombie;
 			lastDistance = Mathf.Abs(thisDistance);
 			}
 			}
@@ -122,16 +121,16 @@ public partial class Playercontrol : MonoBehaviour
 			shellsY.Push( UnityEngine.Random.Range(6.1f, 8.2f));
 			shellsSpin.Push( UnityEngine.Random.Range(-3.7f, -5.1f) * myTransform.localScale.x);
 			shellsMaterial.Push(1);
-			foreach(GameObject varzombieList2 in zombieList)
+			foreach(GameObject zombie in zombieList)
 			{
-						if(varzombieList2)
+						if(zombie)
 						{
-			thisDistance = myTransform.position.x - varzombieList2.transform.position.x;
+			thisDistance = myTransform.position.x - zombie.transform.position.x;
 			if (!(thisDistance * myTransform.localScale.x <= 0))
 			{
 			if (!(thisDistance * myTransform.localScale.x >= lastDistance))
 			{
-			closestZombie = varzombieList2;
+			closestZombie = zombie;
 			lastDistance = Mathf.Abs(thisDistance);
 			}
 			}
@@ -182,16 +181,16 @@ public partial class Playercontrol : MonoBehaviour
 			shellsY.Push( UnityEngine.Random.Range(5.1f, 7.2f));
 			shellsSpin.Push( UnityEngine.Random.Range(-1.7f, -5.1f) * myTransform.localScale.x);
 			shellsMaterial.Push(1);
-			foreach(GameObject varzombieList3 in zombieList)
+			foreach(GameObject zombie in zombieList)
 			{
-						if(varzombieList3)
+						if(zombie)
 						{
-			thisDistance = myTransform.position.x - varzombieList3.transform.position.x;
+			thisDistance = myTransform.position.x - zombie.transform.position.x;
 			if (!(thisDistance * myTransform.localScale.x <= 0))
 			{
 			if (!(thisDistance * myTransform.localScale.x >= lastDistance))
 			{
-			closestZombie = varzombieList3;
+			closestZombie = zombie;
 			lastDistance = Mathf.Abs(thisDistance);
 			}
 			}
@@ -231,16 +230,16 @@ public partial class Playercontrol : MonoBehaviour
 			
 			// With no target, the blast lands 2.65 units along -localScale.x.
 			var explosionXposition = 2.65f * -myTransform.localScale.x;
-			foreach(GameObject varzombieList4 in zombieList)
+			foreach(GameObject zombie in zombieList)
 			{
-						if(varzombieList4)
+						if(zombie)
 						{
-			thisDistance = myTransform.position.x - varzombieList4.transform.position.x;
+			thisDistance = myTransform.position.x - zombie.transform.position.x;
 			if (!(thisDistance * myTransform.localScale.x <= 0))
 			{
 			if (!(thisDistance * myTransform.localScale.x >= lastDistance))
 			{
-			closestZombie = varzombieList4;
+			closestZombie = zombie;
 			lastDistance = Mathf.Abs(thisDistance);
 			}
 			}
@@ -268,11 +267,11 @@ public partial class Playercontrol : MonoBehaviour
 			{
 				generateExplosion(new Vector3(2.7f, 2.7f, 2.7f), explosionXposition);
 			}
-			foreach(GameObject varzombieList5 in zombieList)
+			foreach(GameObject zombie in zombieList)
 			{
-						if(varzombieList5)
+						if(zombie)
 						{
-			thisDistance = myTransform.position.x - varzombieList5.transform.position.x;
+			thisDistance = myTransform.position.x - zombie.transform.position.x;
 			// Every zombie whose facing-side distance lies strictly within |explosionXposition| ±
 			// 0.8 × tier is hit, not only the nearest. For example, tier 2 with x = 2 hits the
 			// band 0.4 to 3.6.
@@ -280,7 +279,7 @@ public partial class Playercontrol : MonoBehaviour
 			{
 			if (!(thisDistance * myTransform.localScale.x >= Mathf.Abs(explosionXposition) + 0.8f * explosiveTier))
 			{
-			otherScriptFireBullet = (ZombieScript)varzombieList5.GetComponent("ZombieScript");
+			otherScriptFireBullet = (ZombieScript)zombie.GetComponent("ZombieScript");
 			// Damage type 2 is used for explosive hits. The sustained weapon uses types 3, 4 and 5
 			// by tier.
 			otherScriptFireBullet.dealDamage(explosiveDamage[explosiveTier - 1], 2);
@@ -299,7 +298,7 @@ public partial class Playercontrol : MonoBehaviour
 			
 			// The sustained weapon hits every zombie on the facing side closer than sustainedRange
 			// for the current tier.
-			var explosionXposition2 = sustainedRange[sustainedTier - 1];
+			var sustainedReach = sustainedRange[sustainedTier - 1];
 			if (sustainedTier == 1)
 			{
 				damageType = 3;
@@ -312,16 +311,16 @@ public partial class Playercontrol : MonoBehaviour
 			{
 				damageType = 5;
 			}
-			foreach(GameObject varzombieList6 in zombieList)
+			foreach(GameObject zombie in zombieList)
 			{
-						if(varzombieList6)
+						if(zombie)
 						{
-			thisDistance = myTransform.position.x - varzombieList6.transform.position.x;
+			thisDistance = myTransform.position.x - zombie.transform.position.x;
 			if (!(thisDistance * myTransform.localScale.x <= 0))
 			{
-			if (!(thisDistance * myTransform.localScale.x >= explosionXposition2))
+			if (!(thisDistance * myTransform.localScale.x >= sustainedReach))
 			{
-			otherScriptFireBullet = (ZombieScript)varzombieList6.GetComponent("ZombieScript");
+			otherScriptFireBullet = (ZombieScript)zombie.GetComponent("ZombieScript");
 			otherScriptFireBullet.dealDamage(sustainedDamage[sustainedTier - 1], damageType);
 			if (damageType == 3)
 			{
@@ -342,7 +341,7 @@ public partial class Playercontrol : MonoBehaviour
 				}
 				// If the laser clip is already enabled, it is rewound to 10% rather than
 				// restarted, which keeps the beam continuous while holding fire.
-				if (laserAnimation["laser"].enabled == laserActive)
+				if (laserAnimation["laser"].enabled)
 				{
 					laserAnimation["laser"].normalizedTime = 0.1f;
 				}
@@ -415,9 +414,7 @@ public partial class Playercontrol : MonoBehaviour
 			tempMaterial = RuntimeServices.UnboxInt32(shellsMaterial[i]);
 			if (tempMaterial != 6)
 			{
-				object shellObject = shells[i];
-				if (!(shellObject is Transform)) shellObject = Boo.Lang.Runtime.RuntimeServices.Coerce(shellObject, typeof(Transform));
-				shellTransform =(Transform) shellObject;
+				shellTransform = (Transform) shells[i];
 				tempX = RuntimeServices.UnboxSingle(shellsX[i]);
 				tempY = RuntimeServices.UnboxSingle(shellsY[i]);
 				tempSpin = RuntimeServices.UnboxSingle(shellsSpin[i]);
@@ -598,24 +595,20 @@ public partial class Playercontrol : MonoBehaviour
 		{
 			if (myTransform.localScale.x == 1)
 			{
-				var camX = Mathf.Lerp(cameraTransform.position.x, myTransform.position.x - 0.7f, 5.5f * Time.deltaTime);
 				Vector3 posX = cameraTransform.position;
-				posX.x = camX;
+				posX.x = Mathf.Lerp(cameraTransform.position.x, myTransform.position.x - 0.7f, 5.5f * Time.deltaTime);
 				cameraTransform.position = posX;
-				var camY = Mathf.Lerp(cameraTransform.position.y, 0.8321476f, 5.5f * Time.deltaTime);
 				Vector3 posY = cameraTransform.position;
-				posY.y = camY;
+				posY.y = Mathf.Lerp(cameraTransform.position.y, 0.8321476f, 5.5f * Time.deltaTime);
 				cameraTransform.position = posY;
 			}
 			else
 			{
-				var camX2 = Mathf.Lerp(cameraTransform.position.x, myTransform.position.x + 0.7f, 5.5f * Time.deltaTime);
 				Vector3 posX = cameraTransform.position;
-				posX.x = camX2;
+				posX.x = Mathf.Lerp(cameraTransform.position.x, myTransform.position.x + 0.7f, 5.5f * Time.deltaTime);
 				cameraTransform.position = posX;
-				var camY2 = Mathf.Lerp(cameraTransform.position.y, 0.8321476f, 5.5f * Time.deltaTime);
 				Vector3 posY = cameraTransform.position;
-				posY.y = camY2;
+				posY.y = Mathf.Lerp(cameraTransform.position.y, 0.8321476f, 5.5f * Time.deltaTime);
 				cameraTransform.position = posY;
 			}
 			// The camera x is compared against the level bounds with a margin of 3 units.
@@ -636,26 +629,22 @@ public partial class Playercontrol : MonoBehaviour
 		{
 			// Indoors, the camera centres on the door at height 1.1 instead of following the
 			// player.
-			var camX3 = Mathf.Lerp(cameraTransform.position.x, door.position.x, 5.5f * Time.deltaTime);
 				Vector3 posX = cameraTransform.position;
-				posX.x = camX3;
+				posX.x = Mathf.Lerp(cameraTransform.position.x, door.position.x, 5.5f * Time.deltaTime);
 				cameraTransform.position = posX;
-				var camY3 = Mathf.Lerp(cameraTransform.position.y, 1.1f, 5.5f * Time.deltaTime);
 				Vector3 posY = cameraTransform.position;
-				posY.y = camY3;
+				posY.y = Mathf.Lerp(cameraTransform.position.y, 1.1f, 5.5f * Time.deltaTime);
 				cameraTransform.position = posY;
 		}
 		else if (indoors && driving)
 		{
 			// While driving indoors, the camera follows faster (9.5) and sits 1.7 left of the
 			// door.
-			var camX4 = Mathf.Lerp(cameraTransform.position.x, door.position.x - 1.7f, 9.5f * Time.deltaTime);
 				Vector3 posX = cameraTransform.position;
-				posX.x = camX4;
+				posX.x = Mathf.Lerp(cameraTransform.position.x, door.position.x - 1.7f, 9.5f * Time.deltaTime);
 				cameraTransform.position = posX;
-				var camY4 = Mathf.Lerp(cameraTransform.position.y, 0.8321476f, 9.5f * Time.deltaTime);
 				Vector3 posY = cameraTransform.position;
-				posY.y = camY4;
+				posY.y = Mathf.Lerp(cameraTransform.position.y, 0.8321476f, 9.5f * Time.deltaTime);
 				cameraTransform.position = posY;
 			if (!(cameraTransform.position.x <= levelStart.position.x - 3))
 			{
@@ -680,30 +669,26 @@ public partial class Playercontrol : MonoBehaviour
 	{
 		if (!(sidewalk1.position.x - cameraTransform.position.x < 8))
 		{
-			var _tempXsw1 = sidewalk1.position.x - 16;
 			Vector3 swPos = sidewalk1.position;
-			swPos.x = _tempXsw1;
+			swPos.x = sidewalk1.position.x - 16;
 			sidewalk1.position = swPos;
 		}
 		else if (!(sidewalk1.position.x - cameraTransform.position.x >= -8))
 		{
-			var _tempXsw1_2 = sidewalk1.position.x + 16;
 			Vector3 swPos = sidewalk1.position;
-			swPos.x = _tempXsw1_2;
+			swPos.x = sidewalk1.position.x + 16;
 			sidewalk1.position = swPos;
 		}
 		else if (!(sidewalk2.position.x - cameraTransform.position.x < 8))
 		{
-			var _tempXsw2 = sidewalk2.position.x - 16;
 			Vector3 swPos = sidewalk2.position;
-			swPos.x = _tempXsw2;
+			swPos.x = sidewalk2.position.x - 16;
 			sidewalk2.position = swPos;
 		}
 		else if (!(sidewalk2.position.x - cameraTransform.position.x >= -8))
 		{
-			var _tempXsw2_2 = sidewalk2.position.x + 16;
 			Vector3 swPos = sidewalk2.position;
-			swPos.x = _tempXsw2_2;
+			swPos.x = sidewalk2.position.x + 16;
 			sidewalk2.position = swPos;
 		}
 	}

@@ -64,9 +64,8 @@ public virtual void autoPilotScript()
 				GameObject[] tempGos = GameObject.FindGameObjectsWithTag("Debris");
 				for( int x = 0; x < tempGos.Length; x++)
 				{
-					float tempY = -10;
 					Vector3 tempPosition = tempGos[x].transform.localPosition;
-					tempPosition.y = tempY;
+					tempPosition.y = -10;
 					tempGos[x].transform.localPosition = tempPosition;
 				}
 			}
@@ -92,21 +91,18 @@ public virtual void autoPilotScript()
 			{
 				save();
 				
-				float tempX = 6.09f;
 				Vector3 tempPosition2 = myTransform.localPosition;
-				tempPosition2.x = tempX;
+				tempPosition2.x = 6.09f;
 				myTransform.localPosition = tempPosition2;
 				
-				int tempX2 = 0;
 				Vector3 tempPosition3 = cameraTransform.localPosition;
-				tempPosition3.x = tempX2;
+				tempPosition3.x = 0;
 				cameraTransform.localPosition = tempPosition3;
 				
-				if( ((Behaviour) AIScript).enabled)
+				if( AIScript.enabled)
 				{
-					int tempX3 = 8;
 					Vector3 tempPosition4 = AITransform.position;
-					tempPosition4.x = tempX3;
+					tempPosition4.x = 8;
 					AITransform.position = tempPosition4;
 				}
 				
@@ -116,9 +112,8 @@ public virtual void autoPilotScript()
 					Destroy(tempHouseList[y]);
 				}
 				
-				int tempY = -10;
 				Vector3 tempPosition5 = store.localPosition;
-				tempPosition5.y = tempY;
+				tempPosition5.y = -10;
 				store.localPosition = tempPosition5;
 				
 				// The level text appears one second later and hides itself after three more
@@ -247,9 +242,8 @@ public virtual void autoPilotScript()
 		GameObject[] debrisGOs = GameObject.FindGameObjectsWithTag("Debris");
 		for( int x = 0; x < debrisGOs.Length; x++)
 		{
-			float tempY = -10;
 			Vector3 tempPosition = debrisGOs[x].transform.localPosition;
-			tempPosition.y = tempY;
+			tempPosition.y = -10;
 			debrisGOs[x].transform.localPosition = tempPosition;
 		}
 		
@@ -260,9 +254,9 @@ public virtual void autoPilotScript()
 		}
 		
 		menuCamera.active = true;
-		((Component) cameraTransform).gameObject.active = false;
-		((Behaviour) myListener).enabled = false;
-		((Behaviour) menuListener).enabled = true;
+		cameraTransform.gameObject.active = false;
+		myListener.enabled = false;
+		menuListener.enabled = true;
 		
 		Fadein fadeScript1 = (Fadein) fader.GetComponent(typeof(Fadein));
 		fadeScript1.fadeType = "in";
@@ -291,9 +285,8 @@ public virtual void autoPilotScript()
 		GameObject[] debrisGOs = GameObject.FindGameObjectsWithTag("Debris");
 		for( int x = 0; x < debrisGOs.Length; x++)
 		{
-			float tempY = -10;
 			Vector3 tempPosition = debrisGOs[x].transform.localPosition;
-			tempPosition.y = tempY;
+			tempPosition.y = -10;
 			debrisGOs[x].transform.localPosition = tempPosition;
 		}
 		
@@ -313,7 +306,7 @@ public virtual void autoPilotScript()
 		
 		if (PlayerPrefs.GetInt("musicOption") == 1)
 		{
-			((Component) this).audio.Play();
+			audio.Play();
 		}
 	}	
 	
@@ -321,8 +314,6 @@ public virtual void autoPilotScript()
 	//Advance to the index of the next zombie available for reuse
 	public virtual void advanceNextZombie()
 	{
-		bool tempBool1 = true;
-		
 		nextZombie += 1;
 		// The pool has 20 slots used as a ring. If the next slot is still active, the code scans
 		// from 0 for a free one. If every slot is active, nextZombie stays on a busy slot, and the
@@ -334,12 +325,12 @@ public virtual void autoPilotScript()
 		
 		int tempInt = 0;
 		
-		if (((Behaviour) zombieScripts[nextZombie]).enabled == tempBool1)
+		if (zombieScripts[nextZombie].enabled)
 		{
 			tempInt = 0;
 			while (tempInt <= 19)
 			{
-				if (!(((Behaviour) zombieScripts[tempInt]).enabled))
+				if (!zombieScripts[tempInt].enabled)
 				{
 					nextZombie = tempInt;
 					// Setting the counter to 20 ends the scan at the first free slot.
@@ -375,16 +366,15 @@ public virtual void autoPilotScript()
 				{
 					// If the chosen slot is busy, no zombie appears, but the cooldown is left at
 					// or below zero, so another attempt follows on the next call.
-					if (!(((Behaviour) zombieScripts[nextZombie]).enabled))
+					if (!zombieScripts[nextZombie].enabled)
 					{
-						((Behaviour) zombieScripts[nextZombie]).enabled = true;
+						zombieScripts[nextZombie].enabled = true;
 						zombiePen[nextZombie].position = (myTransform.position + new Vector3(-4.5f, -0.015f, 0.17f));
 						
-						int tempX = -1;
 						Vector3 tempPosition = zombiePen[nextZombie].localScale;
 						// Negative x scale faces zombies spawned on the left toward the player.
 						// Right-side spawns use +1.
-						tempPosition.x = tempX;
+						tempPosition.x = -1;
 						zombiePen[nextZombie].localScale = tempPosition;
 						
 						zombieScripts[nextZombie].underground = false;
@@ -416,9 +406,9 @@ public virtual void autoPilotScript()
 				}
 				else
 				{
-					if (!(((Behaviour) zombieScripts[nextZombie]).enabled))
+					if (!zombieScripts[nextZombie].enabled)
 					{
-						((Behaviour) zombieScripts[nextZombie]).enabled = true;
+						zombieScripts[nextZombie].enabled = true;
 						
 						if (!driving)
 						{
@@ -430,9 +420,8 @@ public virtual void autoPilotScript()
 							// units behind the player.
 							zombiePen[nextZombie].position = (myTransform.position + new Vector3((UnityEngine.Random.Range(5.2f, 7.2f) * -1), -0.015f, 0.17f));
 						}
-						int tempX = -1;
 						Vector3 tempPosition = zombiePen[nextZombie].localScale;
-						tempPosition.x = tempX;
+						tempPosition.x = -1;
 						zombiePen[nextZombie].localScale = tempPosition;
 						
 						// Rewinding emerge makes a reused zombie replay its rise from the start.
@@ -496,7 +485,7 @@ public virtual void autoPilotScript()
 		// Health works the same way as cash, but without the 1..40 clamp.
 		zombieScripts[theZombie].health = (int)((minHealth + (level * healthIncreasePerLevel)) + Mathf.RoundToInt(UnityEngine.Random.Range(-((minHealth + (level * healthIncreasePerLevel)) * healthRandomRange), ((minHealth + (level * healthIncreasePerLevel)) * healthRandomRange))));
 		
-		zombieScripts[theZombie].attackPower = (int)((minAttack + Mathf.RoundToInt(level * attackIncreasePerLevel)));
+		zombieScripts[theZombie].attackPower = minAttack + Mathf.RoundToInt(level * attackIncreasePerLevel);
 		
 		// Now we do some stats changing shit based on what the roll of the dice says
 		zombieTypeRoll = UnityEngine.Random.Range(0, 101);
@@ -566,13 +555,12 @@ public virtual void autoPilotScript()
 				//Spawn a normal zombie or an underground zombie
 				if (UnityEngine.Random.Range(0f, 1f) > undergroundZombies)
 				{
-					if (!(((Behaviour) zombieScripts[nextZombie]).enabled))
+					if (!zombieScripts[nextZombie].enabled)
 					{
-						((Behaviour) zombieScripts[nextZombie]).enabled = true;
+						zombieScripts[nextZombie].enabled = true;
 						zombiePen[nextZombie].position = (myTransform.position + new Vector3(4.5f, -0.015f, 0.17f));
-						int tempX = 1;
 						Vector3 tempPosition = zombiePen[nextZombie].localScale;
-						tempPosition.x = tempX;
+						tempPosition.x = 1;
 						zombiePen[nextZombie].localScale = tempPosition;
 						
 						zombieScripts[nextZombie].underground = false;
@@ -594,13 +582,12 @@ public virtual void autoPilotScript()
 				}
 				else
 				{
-					if (!(((Behaviour) zombieScripts[nextZombie]).enabled))
+					if (!zombieScripts[nextZombie].enabled)
 					{
-						((Behaviour) zombieScripts[nextZombie]).enabled = true;
+						zombieScripts[nextZombie].enabled = true;
 						zombiePen[nextZombie].position = (myTransform.position + new Vector3((UnityEngine.Random.Range(minimumUndergroundDistance, 3.5f)*1), -0.015f, 0.17f));
-						int tempX = 1;
 						Vector3 tempPosition = zombiePen[nextZombie].localScale;
-						tempPosition.x = tempX;
+						tempPosition.x = 1;
 						zombiePen[nextZombie].localScale = tempPosition;
 						
 						zombieAnims[nextZombie]["emerge"].normalizedTime = 0f;
@@ -644,9 +631,8 @@ public virtual void autoPilotScript()
 		yield return new WaitForSeconds(3);
 		
 		// Dirt is moved out of view to y = -10 instead of being destroyed, so it can be reused.
-		float tempY = -10;
 		Vector3 tempPosition = dirtList[theDirt].localPosition;
-		tempPosition.y = tempY;
+		tempPosition.y = -10;
 		dirtList[theDirt].localPosition = tempPosition;
 	}
 }

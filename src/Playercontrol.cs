@@ -722,15 +722,12 @@ private int zombieTypeHighBound;
 		}
 			
 	public virtual void gameStart() {
-		// This flag is always true, so the two branches below are plain "not demo" and "demo".
-		// Only one of them ever runs.
-		var TRUE = true;
 		// Clears any death pose left from a previous run before the level starts.
 		animation["death"].enabled = false;
 	
 		
 		//if this is an actual level, and not the demo. write it. 
-		if (demoMode != TRUE) {
+		if (!demoMode) {
 			// A saved level of 0 means there is no save yet. In that case the inspector defaults
 			// are kept for level, weapons and ammo.
 			if (PlayerPrefs.GetInt("level") != 0) load();    //if the player's level is saved as 0, the player hasn't played the game before. generate a world for a debut. 
@@ -789,7 +786,7 @@ private int zombieTypeHighBound;
 			// weapon = 1.
 			initializeWeapon();			//ugly sound hack
 		}	
-		else if (demoMode == TRUE) {	//this is the menu demo game. the player approaches a single house and kills off the few zombies that attack him as best he can. 
+		else if (demoMode) {	//this is the menu demo game. the player approaches a single house and kills off the few zombies that attack him as best he can. 
 			
 			//some animation stuff
 			animset = 1;
