@@ -17,19 +17,17 @@ public partial class Playercontrol : MonoBehaviour
             zombieDeath1Sound.Play();
         else
             zombieDeath2Sound.Play();
-        Transform transform = null;
         // RuntimeServices.op_Addition joins the name and the counter, for example "brains" and 3
         // give "brains3". Find returns null if no child has that name, and the next line would
         // then throw.
-        transform = shellCasingDepot.Find(RuntimeServices.op_Addition("brains", whichBrain));
+        Transform transform = shellCasingDepot.Find(RuntimeServices.op_Addition("brains", whichBrain));
         // Jitters x and y by up to 0.1 either way so pieces don't start stacked. z is left as
         // given.
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float brainAngle = Random.Range(0f, 360f);
         // localEulerAngles returns a Vector3 copy, so z is changed on a local and written back.
         // Assigning to transform.localEulerAngles.z directly does not compile.
         Vector3 brainEuler = transform.localEulerAngles;
-        brainEuler.z = brainAngle;
+        brainEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = brainEuler;
         float brainScale = Random.Range(1.3f, 1.8f);
         // Scale is uniform on all three axes.
@@ -48,9 +46,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float spleenAngle = Random.Range(0f, 360f);
         Vector3 spleenEuler = transform.localEulerAngles;
-        spleenEuler.z = spleenAngle;
+        spleenEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = spleenEuler;
         float spleenScale = Random.Range(1.1f, 1.5f);
         transform.localScale = new Vector3(spleenScale, spleenScale, spleenScale);
@@ -66,9 +63,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(5);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float secondSpleenAngle = Random.Range(0f, 360f);
         Vector3 secondSpleenEuler = transform.localEulerAngles;
-        secondSpleenEuler.z = secondSpleenAngle;
+        secondSpleenEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = secondSpleenEuler;
         float secondSpleenScale = Random.Range(1.1f, 1.5f);
         transform.localScale = new Vector3(secondSpleenScale, secondSpleenScale, secondSpleenScale);
@@ -81,14 +77,12 @@ public partial class Playercontrol : MonoBehaviour
         shellsSpin.Push(Random.Range(-1.2f, -1.3f));
         shellsMaterial.Push(5);
         // Runs with bloodIndex 1 to 4, giving four blood pieces.
-        int bloodIndex = 0;
-        for (bloodIndex = 1; bloodIndex < 5; bloodIndex++)
+        for (int bloodIndex = 1; bloodIndex < 5; bloodIndex++)
         {
             transform = shellCasingDepot.Find(RuntimeServices.op_Addition("blood", whichBlood));
             transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-            float bloodAngle = Random.Range(0f, 360f);
             Vector3 bloodEuler = transform.localEulerAngles;
-            bloodEuler.z = bloodAngle;
+            bloodEuler.z = Random.Range(0f, 360f);
             transform.localEulerAngles = bloodEuler;
             float bloodScale = Random.Range(0.6f, 1.7f);
             transform.localScale = new Vector3(bloodScale, bloodScale, bloodScale);
@@ -107,9 +101,8 @@ public partial class Playercontrol : MonoBehaviour
         }
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("organ", whichOrgan));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float organAngle = Random.Range(0f, 360f);
         Vector3 organEuler = transform.localEulerAngles;
-        organEuler.z = organAngle;
+        organEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = organEuler;
         float organScale = Random.Range(1f, 1.3f);
         transform.localScale = new Vector3(organScale, organScale, organScale);
@@ -123,9 +116,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("eyeball", whichEyeball));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float eyeballAngle = Random.Range(0f, 360f);
         Vector3 eyeballEuler = transform.localEulerAngles;
-        eyeballEuler.z = eyeballAngle;
+        eyeballEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = eyeballEuler;
         // Both bounds are 1.7, so eyeball scale is always 1.7.
         float eyeballScale = Random.Range(1.7f, 1.7f);
@@ -145,19 +137,15 @@ public partial class Playercontrol : MonoBehaviour
     /// </summary>
     public virtual void meleeSplat(Vector3 whatPosition, float whatDirection)
     {
-        int bloodIndex = 0;
-        Transform transform = null;
-        float scale = 0f;
         // Runs with bloodIndex 1 to 3, giving three pieces.
-        for (bloodIndex = 1; bloodIndex < 4; bloodIndex++)
+        for (int bloodIndex = 1; bloodIndex < 4; bloodIndex++)
         {
-            transform = shellCasingDepot.Find(RuntimeServices.op_Addition("blood", whichBlood));
+            Transform transform = shellCasingDepot.Find(RuntimeServices.op_Addition("blood", whichBlood));
             transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-            float angle = Random.Range(0f, 360f);
             Vector3 euler = transform.localEulerAngles;
-            euler.z = angle;
+            euler.z = Random.Range(0f, 360f);
             transform.localEulerAngles = euler;
-            scale = Random.Range(0.8f, 1.9f);
+            float scale = Random.Range(0.8f, 1.9f);
             transform.localScale = new Vector3(scale, scale, scale);
             whichBlood++;
             if (whichBlood > 15)
@@ -175,12 +163,10 @@ public partial class Playercontrol : MonoBehaviour
     /// </summary>
     public virtual void goreBomb(Vector3 whatPosition, float whatDirection)
     {
-        Transform transform = null;
-        transform = shellCasingDepot.Find(RuntimeServices.op_Addition("brains", whichBrain));
+        Transform transform = shellCasingDepot.Find(RuntimeServices.op_Addition("brains", whichBrain));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float brainAngle = Random.Range(0f, 360f);
         Vector3 brainEuler = transform.localEulerAngles;
-        brainEuler.z = brainAngle;
+        brainEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = brainEuler;
         float brainScale = Random.Range(1.3f, 1.4f);
         transform.localScale = new Vector3(brainScale, brainScale, brainScale);
@@ -194,9 +180,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("eyeball", whichEyeball));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float eyeballAngle = Random.Range(0f, 360f);
         Vector3 eyeballEuler = transform.localEulerAngles;
-        eyeballEuler.z = eyeballAngle;
+        eyeballEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = eyeballEuler;
         float eyeballScale = Random.Range(1.7f, 1.7f);
         transform.localScale = new Vector3(eyeballScale, eyeballScale, eyeballScale);
@@ -210,9 +195,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float spleenAngle = Random.Range(0f, 360f);
         Vector3 spleenEuler = transform.localEulerAngles;
-        spleenEuler.z = spleenAngle;
+        spleenEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = spleenEuler;
         float spleenScale = Random.Range(1.1f, 1.5f);
         transform.localScale = new Vector3(spleenScale, spleenScale, spleenScale);
@@ -226,9 +210,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(5);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float secondSpleenAngle = Random.Range(0f, 360f);
         Vector3 secondSpleenEuler = transform.localEulerAngles;
-        secondSpleenEuler.z = secondSpleenAngle;
+        secondSpleenEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = secondSpleenEuler;
         float secondSpleenScale = Random.Range(1.1f, 1.4f);
         transform.localScale = new Vector3(secondSpleenScale, secondSpleenScale, secondSpleenScale);
@@ -240,15 +223,13 @@ public partial class Playercontrol : MonoBehaviour
         shellsY.Push(Random.Range(4.1f, 12.2f));
         shellsSpin.Push(Random.Range(-1.2f, -1.3f));
         shellsMaterial.Push(5);
-        int bloodIndex = 0;
         // Runs with bloodIndex 1 to 4, giving four blood pieces.
-        for (bloodIndex = 1; bloodIndex < 5; bloodIndex++)
+        for (int bloodIndex = 1; bloodIndex < 5; bloodIndex++)
         {
             transform = shellCasingDepot.Find(RuntimeServices.op_Addition("blood", whichBlood));
             transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-            float bloodAngle = Random.Range(0f, 360f);
             Vector3 bloodEuler = transform.localEulerAngles;
-            bloodEuler.z = bloodAngle;
+            bloodEuler.z = Random.Range(0f, 360f);
             transform.localEulerAngles = bloodEuler;
             float bloodScale = Random.Range(0.8f, 1.9f);
             transform.localScale = new Vector3(bloodScale, bloodScale, bloodScale);
@@ -261,17 +242,15 @@ public partial class Playercontrol : MonoBehaviour
             shellsSpin.Push(777);
             shellsMaterial.Push(4);
         }
-        int organIndex = 0;
         // Runs with organIndex 1 to 3, giving three organs. whichOrgan advances by 3 per call, so
         // with a pool of 5 the next call starts two names further on. Starting from 1, this call
         // uses organ1, organ2 and organ3, and the next starts at organ4.
-        for (organIndex = 1; organIndex < 4; organIndex++)
+        for (int organIndex = 1; organIndex < 4; organIndex++)
         {
             transform = shellCasingDepot.Find(RuntimeServices.op_Addition("organ", whichOrgan));
             transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-            float organAngle = Random.Range(0f, 360f);
             Vector3 organEuler = transform.localEulerAngles;
-            organEuler.z = organAngle;
+            organEuler.z = Random.Range(0f, 360f);
             transform.localEulerAngles = organEuler;
             float organScale = Random.Range(1.4f, 1.9f);
             transform.localScale = new Vector3(organScale, organScale, organScale);
@@ -284,17 +263,15 @@ public partial class Playercontrol : MonoBehaviour
             shellsSpin.Push(Random.Range(-3.2f, -1.3f));
             shellsMaterial.Push(2);
         }
-        int limbIndex = 0;
         // Runs once, with limbIndex 1 only. Limbs are the only pieces pushed with material 3.
-        for (limbIndex = 1; limbIndex < 2; limbIndex++)
+        for (int limbIndex = 1; limbIndex < 2; limbIndex++)
         {
             // Limb pieces cycle limb1 to limb5 and use whichLimb, which no other method here
             // advances.
             transform = shellCasingDepot.Find(RuntimeServices.op_Addition("limb", whichLimb));
             transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-            float limbAngle = Random.Range(0f, 360f);
             Vector3 limbEuler = transform.localEulerAngles;
-            limbEuler.z = limbAngle;
+            limbEuler.z = Random.Range(0f, 360f);
             transform.localEulerAngles = limbEuler;
             float limbScale = Random.Range(1f, 1.3f);
             transform.localScale = new Vector3(limbScale, limbScale, limbScale);
@@ -314,12 +291,10 @@ public partial class Playercontrol : MonoBehaviour
     /// </summary>
     public virtual void zombieGutshot(Vector3 whatPosition, float whatDirection)
     {
-        Transform transform = null;
-        transform = shellCasingDepot.Find(RuntimeServices.op_Addition("brains", whichBrain));
+        Transform transform = shellCasingDepot.Find(RuntimeServices.op_Addition("brains", whichBrain));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float brainAngle = Random.Range(0f, 360f);
         Vector3 brainEuler = transform.localEulerAngles;
-        brainEuler.z = brainAngle;
+        brainEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = brainEuler;
         float brainScale = Random.Range(1.3f, 1.4f);
         transform.localScale = new Vector3(brainScale, brainScale, brainScale);
@@ -333,9 +308,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float spleenAngle = Random.Range(0f, 360f);
         Vector3 spleenEuler = transform.localEulerAngles;
-        spleenEuler.z = spleenAngle;
+        spleenEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = spleenEuler;
         float spleenScale = Random.Range(1.1f, 1.5f);
         transform.localScale = new Vector3(spleenScale, spleenScale, spleenScale);
@@ -349,9 +323,8 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(5);
         transform = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-        float secondSpleenAngle = Random.Range(0f, 360f);
         Vector3 secondSpleenEuler = transform.localEulerAngles;
-        secondSpleenEuler.z = secondSpleenAngle;
+        secondSpleenEuler.z = Random.Range(0f, 360f);
         transform.localEulerAngles = secondSpleenEuler;
         float secondSpleenScale = Random.Range(1.1f, 1.4f);
         transform.localScale = new Vector3(secondSpleenScale, secondSpleenScale, secondSpleenScale);
@@ -363,15 +336,13 @@ public partial class Playercontrol : MonoBehaviour
         shellsY.Push(Random.Range(1.1f, 5.2f));
         shellsSpin.Push(Random.Range(-1.2f, -1.3f));
         shellsMaterial.Push(5);
-        int bloodIndex = 0;
         // Runs with bloodIndex 1 to 3, giving three blood pieces.
-        for (bloodIndex = 1; bloodIndex < 4; bloodIndex++)
+        for (int bloodIndex = 1; bloodIndex < 4; bloodIndex++)
         {
             transform = shellCasingDepot.Find(RuntimeServices.op_Addition("blood", whichBlood));
             transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-            float bloodAngle = Random.Range(0f, 360f);
             Vector3 bloodEuler = transform.localEulerAngles;
-            bloodEuler.z = bloodAngle;
+            bloodEuler.z = Random.Range(0f, 360f);
             transform.localEulerAngles = bloodEuler;
             float bloodScale = Random.Range(0.8f, 1.9f);
             transform.localScale = new Vector3(bloodScale, bloodScale, bloodScale);
@@ -384,15 +355,13 @@ public partial class Playercontrol : MonoBehaviour
             shellsSpin.Push(777);
             shellsMaterial.Push(4);
         }
-        int organIndex = 0;
         // Runs once, with organIndex 1 only.
-        for (organIndex = 1; organIndex < 2; organIndex++)
+        for (int organIndex = 1; organIndex < 2; organIndex++)
         {
             transform = shellCasingDepot.Find(RuntimeServices.op_Addition("organ", whichOrgan));
             transform.position = whatPosition + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), 0f);
-            float organAngle = Random.Range(0f, 360f);
             Vector3 organEuler = transform.localEulerAngles;
-            organEuler.z = organAngle;
+            organEuler.z = Random.Range(0f, 360f);
             transform.localEulerAngles = organEuler;
             float organScale = Random.Range(1.4f, 1.9f);
             transform.localScale = new Vector3(organScale, organScale, organScale);

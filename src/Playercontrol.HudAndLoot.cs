@@ -15,7 +15,6 @@ public partial class Playercontrol : MonoBehaviour
     public virtual void chainsawDeath(Vector3 whatPosition, float whatDirection)
     {
         Transform it = null;
-        float angle;
         Vector3 angles;
         float scale;
         // Transform.Find returns null when no child has that name, so a missing "brainsN" child
@@ -25,10 +24,9 @@ public partial class Playercontrol : MonoBehaviour
         // starts close to the death point.
         it.position = whatPosition + new Vector3(
                           UnityEngine.Random.Range(-0.2f, 0.2f), UnityEngine.Random.Range(-0.4f, 0.4f),
-                          (float)0);
-        angle = UnityEngine.Random.Range((float)0, 360f);
+                          0f);
         angles = it.localEulerAngles;
-        angles.z = angle;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
         it.localEulerAngles = angles;
         scale = UnityEngine.Random.Range(1.3f, 1.4f);
         it.localScale = new Vector3(scale, scale, scale);
@@ -52,10 +50,9 @@ public partial class Playercontrol : MonoBehaviour
         it = shellCasingDepot.Find(RuntimeServices.op_Addition("eyeball", whichEyeball));
         it.position = whatPosition + new Vector3(
                           UnityEngine.Random.Range(-0.2f, 0.2f), UnityEngine.Random.Range(-0.4f, 0.4f),
-                          (float)0);
-        angle = UnityEngine.Random.Range((float)0, 360f);
+                          0f);
         angles = it.localEulerAngles;
-        angles.z = angle;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
         it.localEulerAngles = angles;
         // Both bounds are 1.7, so the eyeball scale is always exactly 1.7.
         scale = UnityEngine.Random.Range(1.7f, 1.7f);
@@ -74,10 +71,9 @@ public partial class Playercontrol : MonoBehaviour
         it = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         it.position = whatPosition + new Vector3(
                           UnityEngine.Random.Range(-0.2f, 0.2f), UnityEngine.Random.Range(-0.4f, 0.4f),
-                          (float)0);
-        angle = UnityEngine.Random.Range((float)0, 360f);
+                          0f);
         angles = it.localEulerAngles;
-        angles.z = angle;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
         it.localEulerAngles = angles;
         scale = UnityEngine.Random.Range(1.1f, 1.5f);
         it.localScale = new Vector3(scale, scale, scale);
@@ -97,10 +93,9 @@ public partial class Playercontrol : MonoBehaviour
         it = shellCasingDepot.Find(RuntimeServices.op_Addition("spleen", whichSpleen));
         it.position = whatPosition + new Vector3(
                           UnityEngine.Random.Range(-0.2f, 0.2f), UnityEngine.Random.Range(-0.4f, 0.4f),
-                          (float)0);
-        angle = UnityEngine.Random.Range((float)0, 360f);
+                          0f);
         angles = it.localEulerAngles;
-        angles.z = angle;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
         it.localEulerAngles = angles;
         scale = UnityEngine.Random.Range(1.1f, 1.4f);
         it.localScale = new Vector3(scale, scale, scale);
@@ -117,8 +112,7 @@ public partial class Playercontrol : MonoBehaviour
         shellsY.Push(UnityEngine.Random.Range(1.1f, 8.2f));
         shellsSpin.Push(UnityEngine.Random.Range(-1.2f, -1.3f));
         shellsMaterial.Push(5);
-        int i = 0;
-        i = 1;
+        int i = 1;
         // Starting at 1 with "< 4" runs three times. The organ loop below runs twice and the limb
         // loop once, so each death uses 3 blood, 2 organ and 1 limb pieces.
         while (i < 4)
@@ -126,10 +120,9 @@ public partial class Playercontrol : MonoBehaviour
             it = shellCasingDepot.Find(RuntimeServices.op_Addition("blood", whichBlood));
             it.position = whatPosition + new Vector3(
                               UnityEngine.Random.Range(-0.2f, 0.2f), UnityEngine.Random.Range(-0.4f, 0.4f),
-                              (float)0);
-            angle = UnityEngine.Random.Range((float)0, 360f);
+                              0f);
             angles = it.localEulerAngles;
-            angles.z = angle;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
             it.localEulerAngles = angles;
             scale = UnityEngine.Random.Range(0.8f, 1.9f);
             it.localScale = new Vector3(scale, scale, scale);
@@ -157,10 +150,9 @@ public partial class Playercontrol : MonoBehaviour
             it = shellCasingDepot.Find(RuntimeServices.op_Addition("organ", whichOrgan));
             it.position = whatPosition + new Vector3(
                               UnityEngine.Random.Range(-0.2f, 0.2f), UnityEngine.Random.Range(-0.4f, 0.4f),
-                              (float)0);
-            angle = UnityEngine.Random.Range((float)0, 360f);
+                              0f);
             angles = it.localEulerAngles;
-            angles.z = angle;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
             it.localEulerAngles = angles;
             scale = UnityEngine.Random.Range(1.4f, 1.9f);
             it.localScale = new Vector3(scale, scale, scale);
@@ -184,10 +176,9 @@ public partial class Playercontrol : MonoBehaviour
             it = shellCasingDepot.Find(RuntimeServices.op_Addition("limb", whichLimb));
             it.position = whatPosition + new Vector3(
                               UnityEngine.Random.Range(-0.2f, 0.2f), UnityEngine.Random.Range(-0.4f, 0.4f),
-                              (float)0);
-            angle = UnityEngine.Random.Range((float)0, 360f);
+                              0f);
             angles = it.localEulerAngles;
-            angles.z = angle;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
             it.localEulerAngles = angles;
             scale = UnityEngine.Random.Range(1f, 1.3f);
             it.localScale = new Vector3(scale, scale, scale);
@@ -380,7 +371,7 @@ public partial class Playercontrol : MonoBehaviour
             if (tempAmmo == 0 && !meleeing)
             {
                 weaponGreyOut = true;
-                if ((bool)oversizedGunIcon)
+                if (oversizedGunIcon)
                     oversizedGunIcon.localScale = new Vector3(1f, 1f, 1f);
                 oversizedGunIcon = UI.Find(RuntimeServices.op_Addition(weapon, "2"));
                 oversizedGunIcon.position = UI.Find(RuntimeServices.op_Addition(weapon, "1")).position +
@@ -583,7 +574,7 @@ public partial class Playercontrol : MonoBehaviour
 
             // An icon still rising from an earlier loot is removed before a new one takes the
             // animatedLootIcon reference.
-            if ((bool)animatedLootIcon)
+            if (animatedLootIcon)
                 UnityEngine.Object.Destroy(animatedLootIcon.gameObject);
             // An unrecognised reward string still plays the money sound and applies the skin heal,
             // but grants nothing and spawns no icon.
@@ -760,7 +751,7 @@ public partial class Playercontrol : MonoBehaviour
     /// </summary>
     public virtual void animateLootIcons()
     {
-        if ((bool)animatedLootIcon)
+        if (animatedLootIcon)
         {
             animatedLootIcon.Translate(0.0f, 0.4f * Time.deltaTime, 0.0f, Space.World);
             animatedLootIcon.localScale = Vector3.Lerp(animatedLootIcon.localScale,
