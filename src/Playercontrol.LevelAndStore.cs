@@ -538,7 +538,7 @@ public partial class Playercontrol : MonoBehaviour {
 		explosion.localScale = temp;
 		explosion.position = new Vector3(myTransform.position.x + tempDistance, explosion.position.y, explosion.position.z);
 		explosion.position = new Vector3(explosion.position.x, 0, explosion.position.z);
-		explosionRenderer.material.mainTexture = (Texture)explosionTexture1;
+		explosionRenderer.material.mainTexture = explosionTexture1;
 		Color explosionColor = explosionRenderer.material.color;
 		explosionColor.a = 1.0f;
 		explosionRenderer.material.color = explosionColor;
@@ -552,9 +552,8 @@ public partial class Playercontrol : MonoBehaviour {
 	
 	// clear zombies on level start
 	public virtual void deleteAllZombies() {
-		int temp = 0;
 		// this assumes zombieObjects holds at least 20 entries, each with a ZombieScript.
-		for (temp = 0; temp < 20; temp++) {
+		for (int temp = 0; temp < 20; temp++) {
 			deleteAllZombiesTemp = (ZombieScript)zombieObjects[temp].GetComponent(typeof(ZombieScript));
 			StartCoroutine(deleteAllZombiesTemp.resetZombie(0));
 		}
@@ -620,9 +619,6 @@ public partial class Playercontrol : MonoBehaviour {
 	
 	// reaction to new difficulty variables, called when changing difficulty in menu
 	public virtual void interpretDifficulty() {
-		// scene
-		float modeHealth = 2.4f;
-		
 		// any difficulty outside 1 to 3 leaves every value as it was.
 		if (difficulty == 1) {
 			valueIncreasePerLevel = 3;
@@ -642,8 +638,7 @@ public partial class Playercontrol : MonoBehaviour {
 			houseCashBaseline = 55;
 			houseCashScaling = 4;
 			minAttack = 2;
-			// the cast truncates 2.4 to 2.
-			minHealth = (int)modeHealth;
+			minHealth = 2;
 			healthIncreasePerLevel = 2.1f;
 		} else if (difficulty == 2) {
 			minValue = 5;

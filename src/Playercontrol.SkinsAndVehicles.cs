@@ -476,7 +476,7 @@ public partial class Playercontrol : MonoBehaviour
             var zombies = zombieList;
             // The length is taken once, and null or destroyed entries are skipped by the check
             // below.
-            int zombieCount = ((System.Array)zombies).Length;
+            int zombieCount = zombies.Length;
             for (; i < zombieCount; i++)
             {
                 GameObject zombie = zombies[i];
@@ -552,7 +552,7 @@ public partial class Playercontrol : MonoBehaviour
         // Faces the player back toward the default direction after leaving the vehicle.
         playerScale.x = 1;
         myTransform.localScale = playerScale;
-        enterAnim.@enabled = true;
+        enterAnim.enabled = true;
         // Rewinds the enter clip so it plays from the start even if it ran before.
         enterAnim.normalizedTime = 0F;
         myAnimation.Play(Boo.Lang.Runtime.RuntimeServices.op_Addition("enter", animset));
@@ -608,10 +608,6 @@ public partial class Playercontrol : MonoBehaviour
                 bottomRightCorner.position = cornerPosition;
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 
     [System.Serializable]
@@ -779,7 +775,7 @@ public partial class Playercontrol : MonoBehaviour
                             zombies = self_.zombieList;
                             // The length is taken once, and null or destroyed entries are skipped
                             // by the check below.
-                            zombieCount = ((System.Array)zombies).Length;
+                            zombieCount = zombies.Length;
                             for (; zombieIndex < zombieCount; zombieIndex++)
                             {
                                 GameObject zombieObject = zombies[zombieIndex];
