@@ -7,16 +7,10 @@ public class AIcontrol : MonoBehaviour
 {
     public Playercontrol player;
 
-    public AIcontrol() {
-    }
-
     // Brings the survivor into play where the player stands.
     public virtual void generateAI()
     {
         enabled = true;
         transform.position = player.transform.position;
-    }
-
-    public virtual void Main() {
     }
 }

@@ -8,9 +8,6 @@ public class Fadein : MonoBehaviour
     public string fadeType = "in";
     public float timer;
 
-    public Fadein() {
-    }
-
     public virtual void Update()
     {
         timer += Time.deltaTime;
@@ -23,8 +20,5 @@ public class Fadein : MonoBehaviour
             timer = 0;
             gameObject.active = false;
         }
-    }
-
-    public virtual void Main() {
     }
 }

@@ -10,10 +10,4 @@ public class HouseScript : MonoBehaviour
     public bool looted;
     public bool survivor;
     public Texture2D altTexture;
-
-    public HouseScript() {
-    }
-
-    public virtual void Main() {
-    }
 }

@@ -6,16 +6,10 @@ public class TimedSelfDestruct : MonoBehaviour
 {
     public float timer;
 
-    public TimedSelfDestruct() {
-    }
-
     public virtual void Update()
     {
         timer += Time.deltaTime;
         // Fires once timer exceeds 4 seconds; a preset starting timer shifts this deadline.
-        if (!(timer <= 4)) UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
-    }
-
-    public virtual void Main() {
+        if (!(timer <= 4)) Destroy(gameObject);
     }
 }

@@ -8,9 +8,6 @@ public class TitleScreenManager : MonoBehaviour
     public Playercontrol player;
     public float timer;
 
-    public TitleScreenManager() {
-    }
-
     public virtual void playGame()
     {
         // Undoes what returnToMenu and the death screen did to the view.
@@ -27,8 +24,5 @@ public class TitleScreenManager : MonoBehaviour
     {
         player.demoMode = true;
         playGame();
-    }
-
-    public virtual void Main() {
     }
 }

@@ -16,9 +16,6 @@ public class ZombieScript : MonoBehaviour
     public Texture2D decapTexture;
     private float attackTimer;
 
-    public ZombieScript() {
-    }
-
     public virtual void Update()
     {
         // An underground zombie stays where it rose until its emerge clip has stopped.
@@ -99,8 +96,5 @@ public class ZombieScript : MonoBehaviour
     public virtual void textureInit()
     {
         renderer.material.mainTexture = normalTexture;
-    }
-
-    public virtual void Main() {
     }
 }
